@@ -1,0 +1,33 @@
+using System.Collections;
+using UnityEngine;
+
+public class ExploControl : MonoBehaviour
+{
+	public ExplosionPart[] ambientEmitters;
+
+	public AudioClip exploClip;
+
+	private void Start()
+	{
+		float delay = 0f;
+		if ((bool)exploClip)
+		{
+			UIManager.PlayMusic(exploClip);
+		}
+		for (int i = 0; i < ambientEmitters.Length; i++)
+		{
+			StartCoroutine(InstantiateDelayed(ambientEmitters[i]));
+			if ((bool)ambientEmitters[i].gameObject.GetComponent<ParticleEmitter>())
+			{
+				delay = Mathf.Max(delay, ambientEmitters[i].delay + ambientEmitters[i].gameObject.GetComponent<ParticleEmitter>().maxEnergy);
+			}
+		}
+		Object.Destroy(base.gameObject, delay + 0.5f);
+	}
+
+	private IEnumerator InstantiateDelayed(ExplosionPart go)
+	{
+		yield return new WaitForSeconds(go.delay);
+		Object.Instantiate(go.gameObject, base.transform.position + Vector3.up * go.yOffset, Quaternion.identity);
+	}
+}
