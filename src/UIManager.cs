@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class UIManager : MonoBehaviour
+{
+	public enum GameState
+	{
+		run,
+		GameOver
+	}
+
+	public static GameState gameState;
+
+	public static string currentLang;
+
+	public static int preDay;
+
+	public static int dayLogIndex;
+
+	public static int gameModeVal;
+
+	public static void PlayMusic(AudioClip clip)
+	{
+		AudioSource.PlayClipAtPoint(clip, new Vector3());
+	}
+}
