@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ObjectBuffer : MonoBehaviour
 {
-	// a pooled object goes back to the buffer inactive, to be used again
+	// back to the pool: inactive, not destroyed
 	public static void DestroyBufferObject(GameObject obj)
 	{
 		obj.SetActive(false);

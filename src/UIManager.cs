@@ -12,11 +12,7 @@ public class UIManager : MonoBehaviour
 
 	public static string currentLang;
 
-	public static int preDay;
-
-	public static int dayLogIndex;
-
-	public static int gameModeVal;
+	public static int preDay, dayLogIndex, gameModeVal;
 
 	public static void PlayMusic(AudioClip clip)
 	{

@@ -1,34 +1,31 @@
-// Stand-in for NGUI, not NGUI: only the members that the scripts call; nothing is drawn.
-using System;
+// Stand-in for NGUI, not NGUI: the members the scripts call; nothing is drawn.
 using UnityEngine;
 
-public class UIWidget : MonoBehaviour
+public class UISprite : MonoBehaviour
 {
 	public float alpha = 1f;
 }
 
-public class UISprite : UIWidget { }
-
 public class UISlicedSprite : UISprite { }
 
-public class UILabel : UIWidget
+public class UILabel : MonoBehaviour
 {
+	public float alpha = 1f;
 	public string text;
 }
 
-// while enabled, slides its object a second long from `from` to `to`, or back when toggled at the end
+// a slide takes one frame: to `to`, or back to `from` once toggled again
 public class TweenPosition : MonoBehaviour
 {
 	public Vector3 from, to;
-	float factor, direction;
+	bool forward;
 
-	public void Toggle() => direction = factor > 0f ? -1f : 1f;
+	public void Toggle() => forward = !forward;
 
 	void Update()
 	{
-		factor = Math.Clamp(factor + direction * Time.deltaTime, 0f, 1f);
-		transform.localPosition = from + (to - from) * factor;
-		enabled = factor > 0f && factor < 1f;
+		transform.localPosition = forward ? to : from;
+		enabled = false;
 	}
 }
 

@@ -1,250 +1,230 @@
-// Stand-in for the Unity engine, not Unity: the members that the scripts call and the engine's part that they
-// rest on. A new GameObject starts inactive, as a scene loads; Engine.Step plays a frame; audio is printed.
+// Stand-in for the Unity engine, not Unity: the members the scripts call, and the engine's part in them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public static class Engine
 {
-	public static class Engine
+	public static List<GameObject> scene = new();
+	static List<(float at, Action run)> due = new();
+
+	internal static void At(float delay, Action run) => due.Add((Time.time + delay, run));
+
+	public static void Step(float deltaTime)
 	{
-		public static List<GameObject> scene = new();
-		static List<(float at, Action run)> due = new();
-
-		internal static void At(float delay, Action run) => due.Add((Time.time + delay, run));
-
-		public static void Step(float deltaTime)
+		var waiting = due.ToArray();
+		Time.deltaTime = deltaTime;
+		Time.time += deltaTime;
+		foreach (var b in scene.ToArray().SelectMany(go => go.components.OfType<MonoBehaviour>()).Where(b => b.gameObject.activeSelf && b.enabled))
 		{
-			var waiting = due.ToArray();
-			Time.deltaTime = deltaTime;
-			Time.time += deltaTime;
-			foreach (var b in scene.ToArray().SelectMany(go => go.components.OfType<MonoBehaviour>()))
+			if (!b.started)
 			{
-				if (b.gameObject.activeSelf && b.enabled)
-				{
-					if (!b.started)
-					{
-						b.started = true;
-						b.Call("Start");
-					}
-					b.Call("Update");
-				}
+				b.started = true;
+				b.Call("Start");
 			}
-			foreach (var d in waiting.Where(d => d.at <= Time.time))
-			{
-				due.Remove(d);
-				d.run();
-			}
+			b.Call("Update");
+		}
+		foreach (var d in waiting.Where(d => d.at <= Time.time))
+		{
+			due.Remove(d);
+			d.run();
+		}
+	}
+}
+
+public static class Time
+{
+	public static float time, deltaTime;
+}
+
+public class Object
+{
+	public string name;
+
+	public static implicit operator bool(Object o) => o != null;
+
+	public static void Destroy(GameObject obj, float t) => Engine.At(t, () =>
+	{
+		obj.SetActive(false);
+		Engine.scene.Remove(obj);
+	});
+
+	public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
+	{
+		var copy = new GameObject(original.name + "(Clone)");
+		foreach (var c in original.components.Skip(1)) // all but its Transform
+		{
+			copy.Add((Component)c.MemberwiseClone());
+		}
+		copy.transform.position = position;
+		copy.SetActive(true);
+		return copy;
+	}
+}
+
+public class GameObject : Object
+{
+	public string tag;
+	public bool activeSelf;
+	public Transform transform;
+	internal List<Component> components = new();
+
+	public GameObject(string name)
+	{
+		this.name = name;
+		transform = AddComponent<Transform>();
+		Engine.scene.Add(this);
+	}
+
+	public T AddComponent<T>() where T : Component, new() => (T)Add(new T());
+
+	internal Component Add(Component c)
+	{
+		c.gameObject = this;
+		components.Add(c);
+		return c;
+	}
+
+	public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+
+	public void SetActive(bool value)
+	{
+		if (activeSelf != value)
+		{
+			activeSelf = value;
+			components.OfType<MonoBehaviour>().Where(b => b.enabled).ToList().ForEach(b => b.Call(value ? "OnEnable" : "OnDisable"));
 		}
 	}
 
-	public static class Time
+	public void SendMessage(string method, object value = null, SendMessageOptions options = 0) => components.ForEach(c => c.Call(method, value));
+}
+
+public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+public class Component : Object
+{
+	public GameObject gameObject;
+
+	public Transform transform => gameObject.transform;
+
+	public string tag => gameObject.tag;
+
+	internal object Call(string method, object value = null)
 	{
-		public static float time, deltaTime;
+		var m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		return m?.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
 	}
+}
 
-	public class Object
+public class MonoBehaviour : Component
+{
+	public bool enabled = true;
+	internal bool started;
+
+	public void Invoke(string method, float time) => Engine.At(time, () => Call(method));
+
+	public void StartCoroutine(string method) => StartCoroutine((IEnumerator)Call(method));
+
+	public void StartCoroutine(IEnumerator routine)
 	{
-		public string name;
-
-		public static implicit operator bool(Object o) => o != null;
-
-		public static void Destroy(GameObject obj, float t) => Engine.At(t, () =>
+		if (gameObject.activeSelf && routine.MoveNext())
 		{
-			obj.SetActive(false);
-			Engine.scene.Remove(obj);
-		});
-
-		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
-		{
-			var copy = new GameObject(original.name + "(Clone)");
-			foreach (var c in original.components.Skip(1)) // all but its Transform
-			{
-				copy.Add((Component)c.MemberwiseClone());
-			}
-			copy.transform.position = position;
-			copy.transform.rotation = rotation;
-			copy.SetActive(true);
-			return copy;
+			Engine.At((routine.Current as WaitForSeconds)?.seconds ?? 0f, () => StartCoroutine(routine));
 		}
 	}
+}
 
-	public class GameObject : Object
+public record WaitForSeconds(float seconds);
+
+public class Transform : Component
+{
+	public Vector3 position, localScale;
+	public Quaternion rotation;
+
+	public Vector3 localPosition { get => position; set => position = value; }
+
+	public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation.eulerAngles = value; }
+
+	public void LookAt(Vector3 worldPosition)
 	{
-		public string tag;
-		public bool activeSelf;
-		public Transform transform;
-		internal List<Component> components = new();
-
-		public GameObject(string name)
-		{
-			this.name = name;
-			transform = AddComponent<Transform>();
-			Engine.scene.Add(this);
-		}
-
-		public T AddComponent<T>() where T : Component, new() => (T)Add(new T());
-
-		internal Component Add(Component c)
-		{
-			c.gameObject = this;
-			components.Add(c);
-			return c;
-		}
-
-		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-
-		public void SetActive(bool value)
-		{
-			if (activeSelf != value)
-			{
-				activeSelf = value;
-				components.OfType<MonoBehaviour>().Where(b => b.enabled).ToList().ForEach(b => b.Call(value ? "OnEnable" : "OnDisable"));
-			}
-		}
-
-		public void SendMessage(string method, object value = null, SendMessageOptions options = 0) => components.ForEach(c => c.Call(method, value));
+		var d = worldPosition + position * -1f;
+		eulerAngles = new Vector3(-MathF.Atan2(d.y, MathF.Sqrt(d.x * d.x + d.z * d.z)), MathF.Atan2(d.x, d.z), 0f) * Mathf.Rad2Deg;
 	}
 
-	public enum SendMessageOptions
+	// along its facing only
+	public void Translate(Vector3 translation)
 	{
-		RequireReceiver,
-		DontRequireReceiver
+		float p = eulerAngles.x / Mathf.Rad2Deg, w = eulerAngles.y / Mathf.Rad2Deg;
+		position += new Vector3(MathF.Cos(p) * MathF.Sin(w), -MathF.Sin(p), MathF.Cos(p) * MathF.Cos(w)) * translation.z;
 	}
+}
 
-	public class Component : Object
-	{
-		public GameObject gameObject;
+public record struct Vector3(float x, float y, float z)
+{
+	public static Vector3 up = new(0f, 1f, 0f), forward = new(0f, 0f, 1f);
+	public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
+	public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
+}
 
-		public Transform transform => gameObject.transform;
+public struct Quaternion
+{
+	public Vector3 eulerAngles;
+	public static Quaternion identity;
+}
 
-		public string tag => gameObject.tag;
+public static class Mathf
+{
+	public const float Rad2Deg = 180f / MathF.PI;
 
-		internal object Call(string method, object value = null)
-		{
-			var m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			return m?.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
-		}
-	}
+	public static float PingPong(float t, float length) => length - MathF.Abs(t % (length * 2f) - length);
 
-	public class MonoBehaviour : Component
-	{
-		public bool enabled = true;
-		internal bool started;
+	public static float Max(float a, float b) => MathF.Max(a, b);
+}
 
-		public void Invoke(string method, float time) => Engine.At(time, () => Call(method));
+public static class Random
+{
+	public static int Range(int min, int max) => System.Random.Shared.Next(min, max);
+}
 
-		public void StartCoroutine(string method) => StartCoroutine((IEnumerator)Call(method));
+// nothing is drawn: a colour is its name
+public enum Color { white, red, blue, green, magenta }
 
-		public void StartCoroutine(IEnumerator routine)
-		{
-			if (gameObject.activeSelf && routine.MoveNext())
-			{
-				Engine.At((routine.Current as WaitForSeconds)?.seconds ?? 0f, () => StartCoroutine(routine));
-			}
-		}
-	}
+public class Material : Object
+{
+	public Color color;
+}
 
-	public record WaitForSeconds(float seconds);
+public class Renderer : Component
+{
+	public Material material;
+}
 
-	public class Transform : Component
-	{
-		public Vector3 position, localScale;
-		public Quaternion rotation;
+public class MeshRenderer : Renderer { }
 
-		public Vector3 localPosition { get => position; set => position = value; }
+public class SkinnedMeshRenderer : Renderer { }
 
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation.eulerAngles = value; }
+public class Collider : Component
+{
+	public bool enabled = true;
+}
 
-		public void LookAt(Vector3 worldPosition)
-		{
-			var d = worldPosition - position;
-			eulerAngles = new Vector3(-MathF.Atan2(d.y, MathF.Sqrt(d.x * d.x + d.z * d.z)), MathF.Atan2(d.x, d.z), 0f) * Mathf.Rad2Deg;
-		}
+public class BoxCollider : Collider
+{
+	public Vector3 size;
+}
 
-		public void Translate(Vector3 translation) => position += rotation * translation;
-	}
+public class ParticleEmitter : Component
+{
+	public float maxEnergy;
+}
 
-	public record struct Vector3(float x, float y, float z)
-	{
-		public static Vector3 up = new(0f, 1f, 0f), forward = new(0f, 0f, 1f);
-		public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
-		public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1f;
-		public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
-	}
+public class AudioClip : Object { }
 
-	// kept as its Euler angles; v turns by the pitch (x), then by the yaw (y)
-	public struct Quaternion
-	{
-		public Vector3 eulerAngles;
-		public static Quaternion identity;
-
-		public static Vector3 operator *(Quaternion q, Vector3 v)
-		{
-			float p = q.eulerAngles.x / Mathf.Rad2Deg, w = q.eulerAngles.y / Mathf.Rad2Deg, z = v.y * MathF.Sin(p) + v.z * MathF.Cos(p);
-			return new(v.x * MathF.Cos(w) + z * MathF.Sin(w), v.y * MathF.Cos(p) - v.z * MathF.Sin(p), z * MathF.Cos(w) - v.x * MathF.Sin(w));
-		}
-	}
-
-	public static class Mathf
-	{
-		public const float Rad2Deg = 180f / MathF.PI;
-
-		public static float PingPong(float t, float length) => length - MathF.Abs(t % (length * 2f) - length);
-
-		public static float Max(float a, float b) => MathF.Max(a, b);
-	}
-
-	public static class Random
-	{
-		public static int Range(int min, int max) => System.Random.Shared.Next(min, max);
-	}
-
-	// nothing is drawn: a colour is its name
-	public enum Color
-	{
-		white,
-		red,
-		blue,
-		green,
-		magenta
-	}
-
-	public class Material : Object
-	{
-		public Color color;
-	}
-
-	public class Renderer : Component
-	{
-		public Material material;
-	}
-
-	public class MeshRenderer : Renderer { }
-
-	public class SkinnedMeshRenderer : Renderer { }
-
-	public class Collider : Component
-	{
-		public bool enabled = true;
-	}
-
-	public class BoxCollider : Collider
-	{
-		public Vector3 size;
-	}
-
-	public class ParticleEmitter : Component
-	{
-		public float maxEnergy;
-	}
-
-	public class AudioClip : Object { }
-
-	public static class AudioSource
-	{
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => Console.WriteLine("audio: " + clip.name);
-	}
+public static class AudioSource
+{
+	public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => Console.WriteLine("audio: " + clip.name);
 }

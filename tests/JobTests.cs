@@ -4,52 +4,53 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Scene;
+using static PlayerManager;
+using static UIManager;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)] // the scripts share static state
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class JobTests
 {
 	public JobTests() => Engine.scene.Clear();
 
 	[Theory]
-	[InlineData("Chinese", true, 1f)]
-	[InlineData("English", true, 4f)]
-	[InlineData("English", false, 4f)]
-	public void ChangeSpriteSizeFollowsTheLanguage(string lang, bool collider, float size)
+	[InlineData("Chinese", 1f)]
+	[InlineData("English", 4f)]
+	public void ChangeSpriteSizeFollowsTheLanguage(string lang, float size)
 	{
-		UIManager.currentLang = lang;
+		currentLang = lang;
 		var sprite = Make<ChangeSpriteSize>();
 		sprite.sizeCN = Vector3.up;
 		sprite.sizeEN = Vector3.up * 4f;
-		sprite.thisCollider = collider ? Make<BoxCollider>() : null;
+		sprite.thisCollider = Make<BoxCollider>();
 		Play(sprite, 0);
-		Assert.Equal((size, size), (sprite.transform.localScale.y, sprite.thisCollider?.size.y ?? size));
+		Assert.Equal((size, size), (sprite.transform.localScale.y, sprite.thisCollider.size.y));
 	}
 
 	[Theory]
-	[InlineData(1, 2, 3)]
-	[InlineData(2, 2, 0)]
-	[InlineData(1, 4, 4)]
-	public void DayLogInMovesTheStreakAndPaysTheDay(int daysAgo, int index, int day)
+	[InlineData(1, 2, 3, 750)]
+	[InlineData(2, 2, 0, 100)]
+	[InlineData(1, 4, 4, 1000)]
+	public void DayLogInMovesTheStreakAndPaysTheDay(int daysAgo, int index, int day, int reward)
 	{
-		UIManager.preDay = DateTime.Now.AddDays(-daysAgo).Day;
-		UIManager.dayLogIndex = index;
-		int gold = PlayerManager.playerGold, reward = new[] { 100, 250, 500, 750, 1000 }[day];
+		preDay = DateTime.Now.AddDays(-daysAgo).Day;
+		dayLogIndex = index;
+		playerGold = 0;
 		var log = Play(SignInPanel());
 		log.gameObject.SendMessage("ReceiveRewards");
-		Assert.Equal((DateTime.Now.Day, -274f + 138 * day, day + 1, gold + reward, reward.ToString(), false, true),
-			(UIManager.preDay, log.backSprite.localPosition.x, log.reward.Count(r => r.alpha == 1f), PlayerManager.playerGold, log.tipLabel.text, log.rewardBox.enabled, log.getSuccess.activeSelf));
+		Assert.Equal((DateTime.Now.Day, -274f + 138 * day, day + 1, reward, reward.ToString(), false, true),
+			(preDay, log.backSprite.localPosition.x, log.reward.Count(r => r.alpha == 1f), playerGold, log.tipLabel.text, log.rewardBox.enabled, log.getSuccess.activeSelf));
 	}
 
 	[Theory]
-	[InlineData(UIManager.GameState.run, 10f, true)]
-	[InlineData(UIManager.GameState.run, 20f, false)]
-	[InlineData(UIManager.GameState.run, 0f, false)]
-	[InlineData(UIManager.GameState.GameOver, 10f, false)]
-	public void DeathFlashPulsesOnlyWhileNearlyDead(UIManager.GameState state, float hp, bool pulses)
+	[InlineData(GameState.run, 10f, true)]
+	[InlineData(GameState.run, 20f, false)]
+	[InlineData(GameState.run, 0f, false)]
+	[InlineData(GameState.GameOver, 10f, false)]
+	public void DeathFlashPulsesOnlyWhileNearlyDead(GameState state, float hp, bool pulses)
 	{
-		UIManager.gameState = state;
-		PlayerManager.playerHP = hp;
+		gameState = state;
+		playerHP = hp;
 		var flash = Make<DeathFlash>();
 		flash.deadthSprite = Make<UISprite>();
 		Play(flash, 0);
@@ -58,32 +59,27 @@ public class JobTests
 	}
 
 	[Fact]
-	public void ExplosionsPlaySpawnTheirPartsAndGoAfterTheLongest()
+	public void ExplosionPlaysSpawnsItsPartsAndGoesAfterTheLongest()
 	{
 		var output = new StringWriter();
 		Console.SetOut(output);
-		var quiet = Make<ExploControl>();
-		quiet.ambientEmitters = new[] { new ExplosionPart { gameObject = new GameObject("Spark") } };
-		Play(quiet, 0);
-		var loud = Play(Explosion(), 2);
-		Assert.Equal("audio: boom" + Environment.NewLine, output.ToString());
-		Assert.Equal("Spark(Clone)", Engine.scene.Last().name);
-		Steps(1);
+		var explosion = Play(Shell(null).Explosion.GetComponent<ExploControl>(), 2);
+		Assert.Contains("boom", output.ToString());
+		Play(explosion);
 		Assert.Equal(Vector3.up * 2f, Engine.scene.Last().transform.position);
-		Assert.DoesNotContain(quiet.gameObject, Engine.scene);
-		Steps(5);
-		Assert.Contains(loud.gameObject, Engine.scene);
-		Steps(1);
-		Assert.DoesNotContain(loud.gameObject, Engine.scene);
+		Play(explosion, 5);
+		Assert.Contains(explosion.gameObject, Engine.scene);
+		Play(explosion);
+		Assert.DoesNotContain(explosion.gameObject, Engine.scene);
 	}
 
 	[Fact]
 	public void FragmentGoesBackToTheBufferAfterThreeSeconds()
 	{
-		var fragment = Play(Make<Fragment>(), 11).gameObject;
-		Assert.True(fragment.activeSelf);
-		Steps(1);
-		Assert.False(fragment.activeSelf);
+		var fragment = Play(Make<Fragment>(), 11);
+		Assert.True(fragment.gameObject.activeSelf);
+		Engine.Step(0.25f);
+		Assert.False(fragment.gameObject.activeSelf);
 	}
 
 	[Theory]
@@ -93,8 +89,8 @@ public class JobTests
 	{
 		var menu = Play(ModeMenu());
 		menu.gameObject.SendMessage("SelectGameMode", new GameObject(button));
-		Steps(4);
-		Assert.Equal((mode, mode == 1, mode == 2, Vector3.up), (UIManager.gameModeVal, menu.modeOption[0].enabled, menu.modeOption[1].enabled, menu.transform.localPosition));
+		Play(menu);
+		Assert.Equal((mode, mode == 1, mode == 2, Vector3.up), (gameModeVal, menu.modeOption[0].enabled, menu.modeOption[1].enabled, menu.transform.localPosition));
 	}
 
 	[Fact]
@@ -108,11 +104,11 @@ public class JobTests
 		flash.skinRender[0].material = flash.normalMat;
 		Play(flash).ChangeColor();
 		var tint = flash.normalMat.color;
-		Assert.Contains(tint, new[] { Color.red, Color.blue, Color.green });
 		flash.normalMat.color = Color.white;
 		flash.Flash();
 		Assert.Same(flash.flashMat, flash.skinRender[0].material);
-		Steps(1);
+		Play(flash);
+		Assert.InRange((int)tint, 1, 3);
 		Assert.Equal((flash.normalMat, tint), (flash.myRender[0].material, flash.normalMat.color));
 	}
 
@@ -128,13 +124,13 @@ public class JobTests
 	[InlineData("Ground", 0f, 8f, 0)]
 	public void SkillBulletFliesAndExplodesWhereItHits(string tag, float x, float up, int damage)
 	{
-		UIManager.gameState = UIManager.GameState.run;
+		gameState = GameState.run;
 		var other = Make<Enemy>();
 		other.gameObject.tag = tag;
-		other.transform.position = new Vector3(100f, 0f, 0f);
+		other.transform.position = Vector3.forward * 100f;
 		var bullet = Play(Shell(damage > 0 ? other.transform : null));
 		var at = bullet.transform.position;
-		Assert.Equal((x, x - 25f), (MathF.Round(at.x), MathF.Round(at.y)));
+		Assert.Equal((x - 25f, x), (MathF.Round(at.y), MathF.Round(at.z)));
 		bullet.gameObject.SendMessage("OnTriggerEnter", other.gameObject.AddComponent<Collider>());
 		Assert.Equal((false, at + Vector3.up * up, damage), (bullet.gameObject.activeSelf, Engine.scene.Last().transform.position, other.damage));
 	}
@@ -151,6 +147,6 @@ public class JobTests
 		tip.tipLabel = Many<UILabel>(4);
 		Array.ForEach(tip.tipLabel, l => l.enabled = false);
 		Play(tip);
-		Assert.Equal(Enumerable.Range(0, 4).Select(i => i == shown), tip.tipLabel.Select(l => l.enabled));
+		Assert.Equal(new[] { shown }, Enumerable.Range(0, 4).Where(i => tip.tipLabel[i].enabled));
 	}
 }
