@@ -16,12 +16,12 @@ enemy.transform.position = Vector3.forward * 50f;
 var shell = Play(Shell(enemy.transform), 2);
 shell.gameObject.SendMessage("OnTriggerEnter", enemy);
 Play(enemy, 3);
-Console.WriteLine($"shell active: {shell.gameObject.activeSelf}; {Engine.scene.Last().name} at {Engine.scene.Last().transform.position}");
+Console.WriteLine($"shell active: {shell.gameObject.activeSelf}; smoke at {Engine.scene.Last().transform.position}");
 
 // the scene's pieces, inactive, with the Inspector's fields
 public static class Scene
 {
-	public static T Make<T>(string name = "") where T : Component, new() => new GameObject(name).AddComponent<T>();
+	public static T Make<T>() where T : Component, new() => new GameObject("").AddComponent<T>();
 
 	public static T[] Many<T>(int count) where T : Component, new() => Enumerable.Range(0, count).Select(_ => Make<T>()).ToArray();
 
@@ -62,11 +62,11 @@ public static class Scene
 	// its explosion: "boom", a spark, and smoke 2 up from 0.5 s for 1 s
 	public static SkillBullet Shell(Transform target)
 	{
-		var smoke = Make<ParticleEmitter>("Smoke");
+		var smoke = Make<ParticleEmitter>();
 		smoke.maxEnergy = 1f;
-		var explosion = Make<ExploControl>("Explosion");
+		var explosion = Make<ExploControl>();
 		explosion.exploClip = new AudioClip { name = "boom" };
-		explosion.ambientEmitters = new[] { new ExplosionPart { gameObject = new GameObject("Spark") }, new ExplosionPart { gameObject = smoke.gameObject, delay = 0.5f, yOffset = 2f } };
+		explosion.ambientEmitters = new[] { new ExplosionPart { gameObject = new GameObject("") }, new ExplosionPart { gameObject = smoke.gameObject, delay = 0.5f, yOffset = 2f } };
 		var shell = Make<SkillBullet>();
 		shell.Explosion = explosion.gameObject;
 		shell.target = target;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, not Unity: the members the scripts call, and the engine's part in them.
+// Stand-in for the Unity engine, not Unity: called members, and the engine's part in them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -190,7 +190,7 @@ public static class Random
 	public static int Range(int min, int max) => System.Random.Shared.Next(min, max);
 }
 
-// nothing is drawn: a colour is its name
+// a colour is its name
 public enum Color { white, red, blue, green, magenta }
 
 public class Material : Object
@@ -200,7 +200,7 @@ public class Material : Object
 
 public class Renderer : Component
 {
-	public Material material;
+	public Material material = new();
 }
 
 public class MeshRenderer : Renderer { }

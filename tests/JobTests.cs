@@ -38,8 +38,8 @@ public class JobTests
 		playerGold = 0;
 		var log = Play(SignInPanel());
 		log.gameObject.SendMessage("ReceiveRewards");
-		Assert.Equal((DateTime.Now.Day, -274f + 138 * day, day + 1, reward, reward.ToString(), false, true),
-			(preDay, log.backSprite.localPosition.x, log.reward.Count(r => r.alpha == 1f), playerGold, log.tipLabel.text, log.rewardBox.enabled, log.getSuccess.activeSelf));
+		Assert.Equal((DateTime.Now.Day, -274f + 138 * day, day + 1, reward, reward.ToString(), 0.5f, false, true),
+			(preDay, log.backSprite.localPosition.x, log.reward.Count(r => r.alpha == 1f), playerGold, log.tipLabel.text, log.rewardSprite.alpha, log.rewardBox.enabled, log.getSuccess.activeSelf));
 	}
 
 	[Theory]
@@ -64,9 +64,10 @@ public class JobTests
 		var output = new StringWriter();
 		Console.SetOut(output);
 		var explosion = Play(Shell(null).Explosion.GetComponent<ExploControl>(), 2);
+		var spark = Engine.scene.Last();
 		Assert.Contains("boom", output.ToString());
 		Play(explosion);
-		Assert.Equal(Vector3.up * 2f, Engine.scene.Last().transform.position);
+		Assert.Equal((new Vector3(), Vector3.up * 2f), (spark.transform.position, Engine.scene.Last().transform.position));
 		Play(explosion, 5);
 		Assert.Contains(explosion.gameObject, Engine.scene);
 		Play(explosion);
@@ -78,7 +79,7 @@ public class JobTests
 	{
 		var fragment = Play(Make<Fragment>(), 11);
 		Assert.True(fragment.gameObject.activeSelf);
-		Engine.Step(0.25f);
+		Play(fragment);
 		Assert.False(fragment.gameObject.activeSelf);
 	}
 
@@ -88,6 +89,7 @@ public class JobTests
 	public void GameModeMarksTheOptionAndSlidesTheMenu(string button, int mode)
 	{
 		var menu = Play(ModeMenu());
+		menu.modeOption[mode - 1].enabled = false;
 		menu.gameObject.SendMessage("SelectGameMode", new GameObject(button));
 		Play(menu);
 		Assert.Equal((mode, mode == 1, mode == 2, Vector3.up), (gameModeVal, menu.modeOption[0].enabled, menu.modeOption[1].enabled, menu.transform.localPosition));
@@ -101,7 +103,6 @@ public class JobTests
 		flash.flashMat = new Material();
 		flash.myRender = Many<MeshRenderer>(1);
 		flash.skinRender = Many<SkinnedMeshRenderer>(1);
-		flash.skinRender[0].material = flash.normalMat;
 		Play(flash).ChangeColor();
 		var tint = flash.normalMat.color;
 		flash.normalMat.color = Color.white;
@@ -132,7 +133,8 @@ public class JobTests
 		var at = bullet.transform.position;
 		Assert.Equal((x - 25f, x), (MathF.Round(at.y), MathF.Round(at.z)));
 		bullet.gameObject.SendMessage("OnTriggerEnter", other.gameObject.AddComponent<Collider>());
-		Assert.Equal((false, at + Vector3.up * up, damage), (bullet.gameObject.activeSelf, Engine.scene.Last().transform.position, other.damage));
+		Assert.False(bullet.gameObject.activeSelf || bullet.target);
+		Assert.Equal((at + Vector3.up * up, damage), (Engine.scene.Last().transform.position, other.damage));
 	}
 
 	[Theory]
