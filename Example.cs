@@ -1,4 +1,4 @@
-// The host's part: a scene built as Unity loads one, frames stepped, clicks and a hit sent.
+// The host's part: a scene built as Unity loads one, played, clicked and hit.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -18,14 +18,14 @@ shell.gameObject.SendMessage("OnTriggerEnter", enemy);
 Play(enemy, 3);
 Console.WriteLine($"shell active: {shell.gameObject.activeSelf}; smoke at {Engine.scene.Last().transform.position}");
 
-// the scene's pieces, inactive, with the Inspector's fields
+// the scene's pieces, with the Inspector's fields
 public static class Scene
 {
 	public static T Make<T>() where T : Component, new() => new GameObject("").AddComponent<T>();
 
 	public static T[] Many<T>(int count) where T : Component, new() => Enumerable.Range(0, count).Select(_ => Make<T>()).ToArray();
 
-	// activates the object, then steps frames
+	// activates, then steps frames
 	public static T Play<T>(T script, int frames = 1) where T : Component
 	{
 		script.gameObject.SetActive(true);

@@ -14,7 +14,7 @@ public class UILabel : MonoBehaviour
 	public string text;
 }
 
-// a slide takes one frame: to `to`, or back to `from` once toggled again
+// slides in one frame: to `to`, or back to `from` when toggled again
 public class TweenPosition : MonoBehaviour
 {
 	public Vector3 from, to;

@@ -56,7 +56,7 @@ public class Object
 	public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
 	{
 		var copy = new GameObject(original.name + "(Clone)");
-		foreach (var c in original.components.Skip(1)) // all but its Transform
+		foreach (var c in original.components.Skip(1)) // not its Transform
 		{
 			copy.Add((Component)c.MemberwiseClone());
 		}
@@ -73,6 +73,7 @@ public class GameObject : Object
 	public Transform transform;
 	internal List<Component> components = new();
 
+	// starts inactive, as in a scene being loaded
 	public GameObject(string name)
 	{
 		this.name = name;

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -61,7 +60,7 @@ public class JobTests
 	[Fact]
 	public void ExplosionPlaysSpawnsItsPartsAndGoesAfterTheLongest()
 	{
-		var output = new StringWriter();
+		var output = new System.IO.StringWriter();
 		Console.SetOut(output);
 		var explosion = Play(Shell(null).Explosion.GetComponent<ExploControl>(), 2);
 		var spark = Engine.scene.Last();
