@@ -1,13 +1,11 @@
-// The host's part: a scene built as Unity loads one, played, clicked and hit.
+// The host's part: a scene built, played, clicked and hit.
 using System;
 using System.Linq;
 using UnityEngine;
 using static Scene;
 
-var log = Play(SignInPanel());
-Console.Write($"sign-in day {UIManager.dayLogIndex}, gold {PlayerManager.playerGold}");
-log.gameObject.SendMessage("ReceiveRewards");
-Console.WriteLine($" -> {PlayerManager.playerGold}");
+Play(SignInPanel()).gameObject.SendMessage("ReceiveRewards");
+Console.WriteLine($"sign-in day {UIManager.dayLogIndex}, gold {PlayerManager.playerGold}");
 Play(ModeMenu()).gameObject.SendMessage("SelectGameMode", new GameObject("Survive"));
 Console.WriteLine($"mode {UIManager.gameModeVal}");
 var enemy = Make<Collider>();
@@ -18,14 +16,12 @@ shell.gameObject.SendMessage("OnTriggerEnter", enemy);
 Play(enemy, 3);
 Console.WriteLine($"shell active: {shell.gameObject.activeSelf}; smoke at {Engine.scene.Last().transform.position}");
 
-// the scene's pieces, with the Inspector's fields
 public static class Scene
 {
 	public static T Make<T>() where T : Component, new() => new GameObject("").AddComponent<T>();
 
 	public static T[] Many<T>(int count) where T : Component, new() => Enumerable.Range(0, count).Select(_ => Make<T>()).ToArray();
 
-	// activates, then steps frames
 	public static T Play<T>(T script, int frames = 1) where T : Component
 	{
 		script.gameObject.SetActive(true);

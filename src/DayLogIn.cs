@@ -13,19 +13,19 @@ public class DayLogIn : MonoBehaviour {
 
     void Start () {
         NGUITools.SetActive(getSuccess, false);
-        if (UIManager.preDay == System.DateTime.Now.AddDays(-1).Day) {//checkd continue signin
+        if (UIManager.preDay == System.DateTime.Today.AddDays(-1)) {//checkd continue signin
             UIManager.dayLogIndex++;
             if (UIManager.dayLogIndex >= 4) {//checked get all the rewards
                 UIManager.dayLogIndex = 4;
             }
-        } else {
+        } else if (UIManager.preDay != System.DateTime.Today) {
             UIManager.dayLogIndex = 0;
         }
 
         for (int i = 0; i < UIManager.dayLogIndex; i++) {
             reward[i].alpha = 1;
         }
-        UIManager.preDay = System.DateTime.Now.Day;
+        UIManager.preDay = System.DateTime.Today;
         backSprite.localPosition = new Vector3(-274 + UIManager.dayLogIndex * 138, 54, 0);
     }
 

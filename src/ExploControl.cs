@@ -17,6 +17,7 @@ public class ExploControl : MonoBehaviour
 		for (int i = 0; i < ambientEmitters.Length; i++)
 		{
 			StartCoroutine(InstantiateDelayed(ambientEmitters[i]));
+			delay = Mathf.Max(delay, ambientEmitters[i].delay);
 			if ((bool)ambientEmitters[i].gameObject.GetComponent<ParticleEmitter>())
 			{
 				delay = Mathf.Max(delay, ambientEmitters[i].delay + ambientEmitters[i].gameObject.GetComponent<ParticleEmitter>().maxEnergy);

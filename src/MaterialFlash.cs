@@ -28,6 +28,10 @@ public class MaterialFlash : MonoBehaviour
 	{
 		_isFlash = false;
 		colorIndex = 0;
+		for (int i = 0; i < skinRender.Length; i++)
+		{
+			skinRender[i].material = normalMat;
+		}
 		for (int i = 0; i < myRender.Length; i++)
 		{
 			myRender[i].material = normalMat;
@@ -36,7 +40,7 @@ public class MaterialFlash : MonoBehaviour
 
 	public void ChangeColor()
 	{
-		colorIndex = Random.Range(1, 4);
+		colorIndex = Random.Range(1, 5);
 		for (int i = 0; i < skinRender.Length; i++)
 		{
 			skinRender[i].material.color = color[colorIndex];

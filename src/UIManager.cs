@@ -12,7 +12,9 @@ public class UIManager : MonoBehaviour
 
 	public static string currentLang;
 
-	public static int preDay, dayLogIndex, gameModeVal;
+	public static System.DateTime preDay;
+
+	public static int dayLogIndex, gameModeVal;
 
 	public static void PlayMusic(AudioClip clip)
 	{

@@ -1,4 +1,4 @@
-// Stand-in for NGUI, not NGUI: the members the scripts call; nothing is drawn.
+// Stand-in for NGUI: the members the scripts call; nothing is drawn.
 using UnityEngine;
 
 public class UISprite : MonoBehaviour
@@ -14,7 +14,7 @@ public class UILabel : MonoBehaviour
 	public string text;
 }
 
-// slides in one frame: to `to`, or back to `from` when toggled again
+// slides in one frame, to `to` or back to `from`
 public class TweenPosition : MonoBehaviour
 {
 	public Vector3 from, to;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, not Unity: called members, and the engine's part in them.
+// Stand-in for the Unity engine: called members, and the engine's part in them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -104,7 +104,7 @@ public class GameObject : Object
 	public void SendMessage(string method, object value = null, SendMessageOptions options = 0) => components.ForEach(c => c.Call(method, value));
 }
 
-public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+public enum SendMessageOptions { DontRequireReceiver }
 
 public class Component : Object
 {

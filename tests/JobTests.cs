@@ -30,14 +30,15 @@ public class JobTests
 	[InlineData(1, 2, 3, 750)]
 	[InlineData(2, 2, 0, 100)]
 	[InlineData(1, 4, 4, 1000)]
+	[InlineData(0, 2, 2, 500)]
 	public void DayLogInMovesTheStreakAndPaysTheDay(int daysAgo, int index, int day, int reward)
 	{
-		preDay = DateTime.Now.AddDays(-daysAgo).Day;
+		preDay = DateTime.Today.AddDays(-daysAgo);
 		dayLogIndex = index;
 		playerGold = 0;
 		var log = Play(SignInPanel());
 		log.gameObject.SendMessage("ReceiveRewards");
-		Assert.Equal((DateTime.Now.Day, -274f + 138 * day, day + 1, reward, reward.ToString(), 0.5f, false, true),
+		Assert.Equal((DateTime.Today, -274f + 138 * day, day + 1, reward, reward.ToString(), 0.5f, false, true),
 			(preDay, log.backSprite.localPosition.x, log.reward.Count(r => r.alpha == 1f), playerGold, log.tipLabel.text, log.rewardSprite.alpha, log.rewardBox.enabled, log.getSuccess.activeSelf));
 	}
 
@@ -108,7 +109,7 @@ public class JobTests
 		flash.Flash();
 		Assert.Same(flash.flashMat, flash.skinRender[0].material);
 		Play(flash);
-		Assert.InRange((int)tint, 1, 3);
+		Assert.InRange((int)tint, 1, 4);
 		Assert.Equal((flash.normalMat, tint), (flash.myRender[0].material, flash.normalMat.color));
 	}
 
