@@ -10,7 +10,7 @@ public class ExploControl : MonoBehaviour
 	private void Start()
 	{
 		float delay = 0f;
-		if ((bool)exploClip)
+		if (exploClip)
 		{
 			UIManager.PlayMusic(exploClip);
 		}
@@ -18,7 +18,7 @@ public class ExploControl : MonoBehaviour
 		{
 			StartCoroutine(InstantiateDelayed(ambientEmitters[i]));
 			delay = Mathf.Max(delay, ambientEmitters[i].delay);
-			if ((bool)ambientEmitters[i].gameObject.GetComponent<ParticleEmitter>())
+			if (ambientEmitters[i].gameObject.GetComponent<ParticleEmitter>())
 			{
 				delay = Mathf.Max(delay, ambientEmitters[i].delay + ambientEmitters[i].gameObject.GetComponent<ParticleEmitter>().maxEnergy);
 			}
