@@ -17,7 +17,7 @@ public class ChangeSpriteSize : MonoBehaviour
 	{
 		if (UIManager.currentLang == "Chinese")
 		{
-			base.transform.localScale = sizeCN;
+			transform.localScale = sizeCN;
 			if (thisCollider != null)
 			{
 				thisCollider.size = new Vector3(sizeCN.x, sizeCN.y, 0f);
@@ -25,7 +25,7 @@ public class ChangeSpriteSize : MonoBehaviour
 		}
 		else
 		{
-			base.transform.localScale = sizeEN;
+			transform.localScale = sizeEN;
 			if (thisCollider != null)
 			{
 				thisCollider.size = new Vector3(sizeEN.x, sizeEN.y, 0f);

@@ -23,12 +23,12 @@ public class ExploControl : MonoBehaviour
 				delay = Mathf.Max(delay, ambientEmitters[i].delay + ambientEmitters[i].gameObject.GetComponent<ParticleEmitter>().maxEnergy);
 			}
 		}
-		Object.Destroy(base.gameObject, delay + 0.5f);
+		Object.Destroy(gameObject, delay + 0.5f);
 	}
 
 	private IEnumerator InstantiateDelayed(ExplosionPart go)
 	{
 		yield return new WaitForSeconds(go.delay);
-		Object.Instantiate(go.gameObject, base.transform.position + Vector3.up * go.yOffset, Quaternion.identity);
+		Object.Instantiate(go.gameObject, transform.position + Vector3.up * go.yOffset, Quaternion.identity);
 	}
 }

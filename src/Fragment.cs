@@ -9,6 +9,6 @@ public class Fragment : MonoBehaviour
 
 	private void DestroyThis()
 	{
-		ObjectBuffer.DestroyBufferObject(base.gameObject);
+		ObjectBuffer.DestroyBufferObject(gameObject);
 	}
 }

@@ -47,13 +47,13 @@ public class SkillBullet : MonoBehaviour
 	{
 		if (other.tag == "Enemy")
 		{
-			ObjectBuffer.DestroyBufferObject(base.gameObject);
+			ObjectBuffer.DestroyBufferObject(gameObject);
 			UnityEngine.Object.Instantiate(Explosion, _thisTransform.position, _thisTransform.rotation);
 			other.gameObject.SendMessage("ApplyPlayDamage", 200, SendMessageOptions.DontRequireReceiver);
 		}
 		if (other.tag == "Ground")
 		{
-			ObjectBuffer.DestroyBufferObject(base.gameObject);
+			ObjectBuffer.DestroyBufferObject(gameObject);
 			UnityEngine.Object.Instantiate(Explosion, _thisTransform.position + new Vector3(0f, 8f, 0f), _thisTransform.rotation);
 		}
 	}
