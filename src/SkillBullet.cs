@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class SkillBullet : MonoBehaviour
@@ -48,13 +47,13 @@ public class SkillBullet : MonoBehaviour
 		if (other.tag == "Enemy")
 		{
 			ObjectBuffer.DestroyBufferObject(gameObject);
-			UnityEngine.Object.Instantiate(Explosion, _thisTransform.position, _thisTransform.rotation);
+			Object.Instantiate(Explosion, _thisTransform.position, _thisTransform.rotation);
 			other.gameObject.SendMessage("ApplyPlayDamage", 200, SendMessageOptions.DontRequireReceiver);
 		}
 		if (other.tag == "Ground")
 		{
 			ObjectBuffer.DestroyBufferObject(gameObject);
-			UnityEngine.Object.Instantiate(Explosion, _thisTransform.position + new Vector3(0f, 8f, 0f), _thisTransform.rotation);
+			Object.Instantiate(Explosion, _thisTransform.position + new Vector3(0f, 8f, 0f), _thisTransform.rotation);
 		}
 	}
 }
