@@ -40,7 +40,7 @@ public class MaterialFlash : MonoBehaviour
 
 	public void ChangeColor()
 	{
-		colorIndex = Random.Range(1, 5);
+		colorIndex = Random.Range(1, color.Length);
 		for (int i = 0; i < skinRender.Length; i++)
 		{
 			skinRender[i].material.color = color[colorIndex];
