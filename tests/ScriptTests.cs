@@ -8,9 +8,9 @@ using static UIManager;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class ScriptTests
 {
-	public JobTests() => Engine.scene.Clear();
+	public ScriptTests() => Engine.scene.Clear();
 
 	[Theory]
 	[InlineData("Chinese", 1f)]
